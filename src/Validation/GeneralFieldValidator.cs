@@ -1,4 +1,3 @@
-using System;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 namespace Solmetix.Validation
@@ -7,7 +6,6 @@ namespace Solmetix.Validation
     /// Validates a text field: it fails when the value is null, or when its
     /// length is below the lower bound or above the upper bound
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
     public class GeneralFieldValidator : ValidatorAttribute
     {
         #region Constructors
